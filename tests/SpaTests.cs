@@ -16,10 +16,7 @@ public class SpaTests : World
     {
         Player.levels["spascene"] = () =>
         {
-            Obj("Main Camera", typeof(Camera)).transform.localPosition = new Vector3(0, 0, -10);
-            foreach (var sound in new[] { "btnclicksound", "sparklesound", "ouchsound" }) Obj(sound, typeof(AudioSource));
-            Obj("randomsound", typeof(PlayRandomSound), typeof(AudioSource)).GetComponent<PlayRandomSound>().SoundList =
-                Enumerable.Range(0, 5).Select(i => new AudioClip("cheer" + i)).ToList();
+            Room();
             Obj("eyebrow1");
             Obj("eyebrow2");
             Obj("eye", typeof(eyeBallController));
@@ -98,15 +95,6 @@ public class SpaTests : World
 
     static GameObject NextButton() => Obj("next", typeof(NextButton), typeof(AudioSource), typeof(Animator), typeof(BoxCollider2D));
 
-    static void Rub(GameObject tool, GameObject on, float seconds)
-    {
-        Player.Press(tool);
-        Player.Move(on.transform.position);
-        Player.Run(seconds);
-    }
-
-    static float Alpha(GameObject g) => g.GetComponent<SpriteRenderer>().color.a;
-
     static bool Locked(GameObject g) => !g.GetComponent<BoxCollider2D>().enabled && !g.GetComponent<Animator>().enabled;
 
     /// <summary>A tool's step is over: its drag script gone, the tool greyed, stars and a cheer.</summary>
@@ -115,17 +103,13 @@ public class SpaTests : World
         Player.Frame();
         Assert.Null(tool.GetComponent<dragscriptgenaric>());
         Assert.Equal(Color.gray, tool.GetComponent<SpriteRenderer>().color);
-        Assert.NotNull(GameObject.Find("starparticle(Clone)"));
-        Assert.True(GameObject.Find("sparklesound").GetComponent<AudioSource>().isPlaying);
-        Assert.NotNull(GameObject.Find("randomsound").GetComponent<AudioSource>().clip);
+        AssertCheer();
     }
 
     /// <summary>Stars, a cheer, and after 0.5 s this panel slid out and the next one in.</summary>
     void AssertNextTool()
     {
-        Assert.NotNull(GameObject.Find("starparticle(Clone)"));
-        Assert.True(GameObject.Find("sparklesound").GetComponent<AudioSource>().isPlaying);
-        Assert.NotNull(GameObject.Find("randomsound").GetComponent<AudioSource>().clip);
+        AssertCheer();
         Player.Run(0.5f);
         Assert.Equal(new Vector3(-7, 0), panel.transform.localPosition);
         Assert.True(nextTool.activeSelf);
