@@ -93,6 +93,14 @@ public class SpaTests : World
         return spa;
     }
 
+    /// <summary>A spot on the face that a tool works on by touching it.</summary>
+    SpaScene Spot(string name, float x, float y, params Type[] more)
+    {
+        var spot = Face(name, x, y, 1, more.Concat(new[] { typeof(SpaScene), typeof(BoxCollider2D) }).ToArray());
+        spot.GetComponent<BoxCollider2D>().isTrigger = true;
+        return Part(spot);
+    }
+
     static GameObject NextButton() => Obj("next", typeof(NextButton), typeof(AudioSource), typeof(Animator), typeof(BoxCollider2D));
 
     static bool Locked(GameObject g) => !g.GetComponent<BoxCollider2D>().enabled && !g.GetComponent<Animator>().enabled;
@@ -125,14 +133,13 @@ public class SpaTests : World
         {
             foreach (var x in new[] { -1f, 1f })
             {
-                var slice = Face("lemonbig", x, 1.5f, 1, typeof(SpaScene), typeof(BoxCollider2D), typeof(AudioSource));
-                slice.GetComponent<BoxCollider2D>().isTrigger = true;
+                var slice = Spot("lemonbig", x, 1.5f, typeof(AudioSource));
                 slice.GetComponent<SpriteRenderer>().enabled = false;
-                Part(slice).cucumerberList = slices;
-                slices.Add(slice);
+                slice.cucumerberList = slices;
+                slices.Add(slice.gameObject);
                 cucumbers.Add(Tool("lemonsmall", x));
             }
-            greenmask = Face("greenmask", 0, -1, 0, typeof(CircleCollider2D));
+            greenmask = Mask("greenmask", 0);
             Shower("shower").GetComponent<BoxCollider2D>().enabled = true;
         });
         Rub(cucumbers[0], slices[0], 0.3f);
@@ -160,13 +167,7 @@ public class SpaTests : World
         GameObject remover = null;
         Spa(() =>
         {
-            for (int i = 0; i < 12; i++)
-            {
-                var pimple = Face("pimple", -2.25f + i % 4 * 1.5f, i / 4 * 1.5f, 1, typeof(SpaScene), typeof(BoxCollider2D));
-                pimple.GetComponent<BoxCollider2D>().isTrigger = true;
-                Part(pimple);
-                pimples.Add(pimple);
-            }
+            for (int i = 0; i < 12; i++) pimples.Add(Spot("pimple", -2.25f + i % 4 * 1.5f, i / 4 * 1.5f).gameObject);
             remover = Tool("pimpleremover", 0, "shadow");
             Obj(remover, "pimpleremoveredge", typeof(BoxCollider2D));
         });
@@ -177,8 +178,8 @@ public class SpaTests : World
             Player.Move(pimple.transform.position);
             Player.Frame();
             Assert.False(pimple.activeInHierarchy);
-            Assert.False(hand.activeSelf);
         }
+        Assert.False(hand.activeSelf);
         Assert.Equal(11, SpaScene.pimplecount);
         Assert.True(GameObject.Find("ouchsound").GetComponent<AudioSource>().isPlaying);
         Player.Move(pimples[11].transform.position);
@@ -202,10 +203,9 @@ public class SpaTests : World
             Obj(plucker, "pluckeredge", typeof(BoxCollider2D));
             for (int i = 0; i < 8; i++)
             {
-                var hair = Face("eyebrow", -2.25f + i % 4 * 1.5f, i / 4 * 1.5f, 1, typeof(SpaScene), typeof(BoxCollider2D));
-                hair.GetComponent<BoxCollider2D>().isTrigger = true;
-                Part(hair).pluckerdrag = plucker.transform.FindChild("pluckerdrag").gameObject;
-                hairs.Add(hair);
+                var hair = Spot("eyebrow", -2.25f + i % 4 * 1.5f, i / 4 * 1.5f);
+                hair.pluckerdrag = plucker.transform.FindChild("pluckerdrag").gameObject;
+                hairs.Add(hair.gameObject);
             }
         });
         Player.Press(plucker);
@@ -237,12 +237,12 @@ public class SpaTests : World
         GameObject tool = null, spot = null, next = null;
         Spa(() =>
         {
-            spot = Obj(Face("nose", 0, 1, 1), "blackheadremover", typeof(SpaScene), typeof(SpriteRenderer), typeof(AudioSource), typeof(Animator), typeof(BoxCollider2D));
-            spot.GetComponent<BoxCollider2D>().isTrigger = true;
+            spot = Spot("blackheadremover", 0, 0, typeof(AudioSource), typeof(Animator)).gameObject;
+            spot.transform.parent = Face("nose", 0, 1, 1).transform;
             spot.GetComponent<SpriteRenderer>().enabled = false;
             next = NextButton();
             next.SetActive(false);
-            Part(spot).nextbutton = next;
+            spot.GetComponent<SpaScene>().nextbutton = next;
             tool = Tool("blackheadremover", 0);
         });
         Rub(tool, spot, 0);
