@@ -96,12 +96,12 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
-    public class Text : Behaviour
+    public class Text : Component
     {
         public string text = "";
     }
 
-    public class Image : Behaviour
+    public class Image : Component
     {
         public Sprite sprite;
     }
