@@ -13,9 +13,8 @@ public class MakeupColliderManager : MonoBehaviour {
         if (other.gameObject.name.Equals(gameObject.name))
         {
             GameObject.Find("sparklesound").GetComponent<AudioSource>().Play();
-            // This effect is never destroyed, unlike the one spawned below, which lasts one
-            // second.
-            Instantiate(particleprefab, gameObject.transform.position, Quaternion.identity);
+            // This effect, like the one spawned below, lasts one second.
+            Destroy(Instantiate(particleprefab, gameObject.transform.position, Quaternion.identity), 1.0f);
             GameObject.Find("randomsound").GetComponent<PlayRandomSound>().RandomSound();
             GetComponent<SpriteRenderer>().enabled = true;
             GetComponent<SpriteRenderer>().sprite = other.GetComponent<SpriteRenderer>().sprite;

@@ -8,14 +8,14 @@ public class SoundMansger : MonoBehaviour
 {
 
 
-	public SoundMansger INSTANCE;
+	public static SoundMansger INSTANCE;
 	public List<AudioClip> SoundsList;
 
 	// Use this for initialization
 	void Awake () 
 	{
 		getinstance ();
-		if(INSTANCE == null)
+		if(INSTANCE != this)
 		{
 			Destroy(this.gameObject);
 		}
@@ -48,8 +48,8 @@ public class SoundMansger : MonoBehaviour
 
 	public SoundMansger getinstance()
 	{
-		// Looks up the object named "bgmusic", so the first instance must live on that object.
-		if(GameObject.Find("bgmusic").GetComponent<SoundMansger>().INSTANCE == null)
+		// INSTANCE is shared by every copy, so only the first one to wake keeps it.
+		if(INSTANCE == null)
 		{
 			INSTANCE = this;
 			DontDestroyOnLoad(this.gameObject);

@@ -13,8 +13,8 @@ public class SpaScene : MonoBehaviour {
 	public GameObject starparticle;
 
 	/// <summary>
-	/// Static counts outlive scene reloads; the pimple and eyebrow counts reset when a step
-	/// finishes, but the cucumber count never resets here.
+	/// Static counts, shared by every spa object; they start again at zero on each level load, and
+	/// the pimple and eyebrow counts also reset when their step finishes.
 	/// </summary>
 	public static int cucumbercount = 0;
 	public static int pimplecount;
@@ -32,6 +32,10 @@ public class SpaScene : MonoBehaviour {
 
 	public GameObject handpointer;
 
+	void OnLevelWasLoaded(int level)
+	{
+		cucumbercount = pimplecount = eyebroremoved = 0;
+	}
 
 	void OnTriggerEnter2D(Collider2D other)
 	{

@@ -94,6 +94,20 @@ public class dragscriptgenaric : MonoBehaviour {
 		MakeupTouchEnded ();
 		transform.localScale = Vector2.one;
 	}
+	void OnDisable()
+	{
+		// A step that ends mid-drag removes or hides the tool, so no OnMouseUp follows: put the
+		// brows, the drag flag and the spa sorting order back here.
+		if(isdraggging)
+		{
+			RotateEyeBrow (0f);
+			isdraggging = false;
+			if(Application.loadedLevelName == "spascene")
+			{
+				GetComponent<SpriteRenderer>().sortingOrder = 12;
+			}
+		}
+	}
 	void SpaSceneToudBegan()
 	{
 		if(Application.loadedLevelName == "spascene")
@@ -192,7 +206,7 @@ public class dragscriptgenaric : MonoBehaviour {
 							facemaskcreambrush = true;
 							showStartParticle(Vector2.zero);
 							// Removing this component ends all further dragging of the tool; the
-							// reset lines after it still run in this call.
+							// reset lines after it still run in this call, and OnDisable the rest.
 							Destroy (gameObject.GetComponent<dragscriptgenaric>());
 							transform.localPosition = startpoint;
 							GetComponent<SpriteRenderer>().color = Color.gray;
@@ -208,15 +222,15 @@ public class dragscriptgenaric : MonoBehaviour {
 			if(name.Equals("shower")){
 				if(greenmask.GetComponent<CircleCollider2D>().bounds.Contains(transform.FindChild("dot").transform.position))
 				{
-					// The rinse only works once the mask was fully applied, not on a partly faded
-					// mask.
-					if(greenmask.GetComponent<SpriteRenderer>().color.a > 0 && facemaskcreambrush)
+					// The rinse only works once the brush has fully applied the mask; a mask already
+					// rinsed off waits here until the last cucumber slice is washed off too.
+					if((greenmask.GetComponent<SpriteRenderer>().color.a > 0 || SpaScene.cucumbercount == 0) && facemaskcreambrush)
 					{
 						greenmask.GetComponent<SpriteRenderer>().color = new Color(1,1,1,greenmask.GetComponent<SpriteRenderer>().color.a-0.005f);
 						ShowwaterDrops(0.005f);
 						print(SpaScene.cucumbercount);
-						// Finishing also requires the cucumber count at zero; otherwise the mask
-						// can reach zero alpha without unlocking the towel.
+						// Finishing also requires the cucumber count at zero, so the towel unlocks
+						// only once the slices are washed off as well.
 						if(greenmask.GetComponent<SpriteRenderer>().color.a <= 0 && SpaScene.cucumbercount == 0)
 						{
 							GetComponent<AudioSource>().volume = 0f;
@@ -338,9 +352,8 @@ public class dragscriptgenaric : MonoBehaviour {
 			}
 			if(name == "towel")
 			{
-				// A drop is added to the cleaned list on every frame it stays at or below zero
-				// alpha, so the list can contain duplicates and reach the drop count before all
-				// drops are actually dry.
+				// Each drop is added to the cleaned list once, when it first reaches zero alpha,
+				// so the list is full only when every drop is dry.
 				if(waterdropsClanedList.Count >= waterdrops.Count)
 				{
 					Destroy (towelbtn.GetComponent<SpaScene>());
@@ -481,7 +494,7 @@ public class dragscriptgenaric : MonoBehaviour {
 		print ("ShowwaterDrops");
 		foreach (GameObject _obj in waterdrops) {
 			Color _c = _obj.GetComponent<SpriteRenderer>().color;
-			_obj.GetComponent<SpriteRenderer>().color = new Color(_c.r,_c.g,_c.b,_c.a + opacity);
+			_obj.GetComponent<SpriteRenderer>().color = new Color(_c.r,_c.g,_c.b,Mathf.Min(_c.a + opacity,1));
 			if(_obj.GetComponent<SpriteRenderer>().color.a >= 1)
 			{
 				// Counts every frame a drop stays at full alpha, not distinct drops, so one drop
@@ -500,7 +513,7 @@ public class dragscriptgenaric : MonoBehaviour {
 		foreach (GameObject _obj in waterdrops) {
 			// Resets RGB to white while fading, discarding any tint on the drop.
 			_obj.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f,_obj.GetComponent<SpriteRenderer>().color.a - opacity);
-			if(_obj.GetComponent<SpriteRenderer>().color.a <= 0)
+			if(_obj.GetComponent<SpriteRenderer>().color.a <= 0 && !waterdropsClanedList.Contains(_obj))
 			{
 				waterdropsClanedList.Add(_obj);
 			}

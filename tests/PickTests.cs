@@ -215,6 +215,7 @@ public class MakeupTests : PickTests
             Player.Release();
             Assert.True(Alpha(shade) >= 1);
             Assert.False(brush.activeSelf || hand.activeSelf);
+            Assert.Equal(0f, manager.EyeBrows[0].transform.eulerAngles.z);
             AssertCheer();
         }
         Assert.True(manager.flagcheekshade && manager.flageyeshade);

@@ -263,7 +263,7 @@ public class SpaTests : World
     [Fact]
     public void Green_mask_brushed_on_then_showered_off_unlocks_the_towel()
     {
-        GameObject cream = null, brush = null;
+        GameObject cream = null, brush = null, slice = null;
         Spa(() =>
         {
             greenmask = Mask("greenmask", 0);
@@ -274,7 +274,9 @@ public class SpaTests : World
             brush.SetActive(false);
             cream = Obj("facemaskcream", typeof(SpaScene), typeof(Animator), typeof(BoxCollider2D));
             Part(cream).greenbrush = brush;
+            slice = Spot("lemonbig", 2, 1.5f).gameObject;
         });
+        SpaScene.cucumbercount = 1;
         Player.Press(cream);
         Player.Release();
         Assert.True(brush.activeSelf);
@@ -286,6 +288,8 @@ public class SpaTests : World
         Assert.True(Alpha(greenmask) >= 1);
         Assert.Equal(new Vector3(1, -4), brush.transform.localPosition);
         AssertDone(brush);
+        Assert.Equal(0f, GameObject.Find("eyebrow1").transform.eulerAngles.z);
+        Assert.Equal(12, brush.GetComponent<SpriteRenderer>().sortingOrder);
         Assert.False(Locked(shower));
         Assert.True(Locked(towelbtn));
 
@@ -293,6 +297,12 @@ public class SpaTests : World
         Assert.Equal(0.7f, Alpha(greenmask), 2);
         Assert.Equal(0.3f, Alpha(drops[0]), 2);
         Player.Run(2.5f);
+        Assert.True(Locked(towelbtn));
+        Player.Move(slice.transform.position);
+        Player.Frame();
+        Assert.Equal(0, SpaScene.cucumbercount);
+        Player.Move(greenmask.transform.position);
+        Player.Frame();
         Player.Release();
         Assert.True(Alpha(greenmask) <= 0);
         AssertDone(shower);

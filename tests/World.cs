@@ -15,6 +15,7 @@ public abstract class World
         SpaScene.cucumbercount = SpaScene.pimplecount = SpaScene.eyebroremoved = 0;
         dragscriptgenaric.facemaskcreambrush = dragscriptgenaric.flagpinkmask = false;
         eyeBallController.isdragging = false;
+        SoundMansger.INSTANCE = null;
     }
 
     /// <summary>What each room holds: the camera, the click, sparkle and ouch sounds and the random cheer.</summary>

@@ -87,6 +87,11 @@ namespace UnityEngine
         public static float deltaTime => 1f / 60;
     }
 
+    public static class Mathf
+    {
+        public static float Min(float a, float b) => Math.Min(a, b);
+    }
+
     public static class Random
     {
         static readonly System.Random source = new System.Random();

@@ -46,6 +46,7 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            if (!value) Player.Disable(this);
             activeSelf = value;
             if (value) Player.Wake();
         }
