@@ -206,7 +206,7 @@ public class dragscriptgenaric : MonoBehaviour {
 							facemaskcreambrush = true;
 							showStartParticle(Vector2.zero);
 							// Removing this component ends all further dragging of the tool; the
-							// reset lines after it still run in this call, and OnDisable the rest.
+							// reset lines after it still run in this call.
 							Destroy (gameObject.GetComponent<dragscriptgenaric>());
 							transform.localPosition = startpoint;
 							GetComponent<SpriteRenderer>().color = Color.gray;
