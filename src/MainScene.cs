@@ -18,10 +18,9 @@ public class MainScene : MonoBehaviour {
     void ShowPlayBtn() {
         playbtn1.SetActive(false);
         Animator anim = playbtn2.GetComponent<Animator>();
-        // Each chained assignment yields true, so the animator is always turned on.
-        bool flag = playbtn2.GetComponent<SpriteRenderer>().enabled = true;
-        flag = playbtn2.GetComponent<BoxCollider2D>().enabled = true;
-        anim.enabled = flag;
+        playbtn2.GetComponent<SpriteRenderer>().enabled = true;
+        playbtn2.GetComponent<BoxCollider2D>().enabled = true;
+        anim.enabled = true;
         rateus.SetActive(true);
         morefun.SetActive(true);
     }
