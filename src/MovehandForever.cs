@@ -14,7 +14,6 @@ public class MovehandForever : MonoBehaviour {
         // Removes the previous tween first so that two moves never run at once.
         Destroy(GetComponent<CCMoveTo>());
         GetComponent<Transform>().localPosition = startpoint;
-        Vector3 a = GetComponent<Transform>().localPosition;
         gameObject.AddComponent<CCMoveTo>().create(movepoint, 1.0f, true);
         Invoke("movehand", 1.1f);
     }
