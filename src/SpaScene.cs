@@ -78,7 +78,7 @@ public class SpaScene : MonoBehaviour {
 			Destroy(gameObject.GetComponent<BoxCollider2D>());
 			Destroy(this.GetComponent<CCScaleTo>());
 
-			gameObject.AddComponent<CCScaleTo>().create((Vector2)Vector3.zero , 1);
+			gameObject.AddComponent<CCScaleTo>().create(Vector2.zero , 1);
 			// Hitting a slice with the shower washes it off and takes it back out of the count.
 			cucumbercount --;
 		}
@@ -103,7 +103,7 @@ public class SpaScene : MonoBehaviour {
 				// called two lines below.
 				Destroy(other.transform.parent.GetComponent<dragscriptgenaric>());
 				other.transform.parent.GetComponent<SpriteRenderer>().color = Color.gray;
-				other.transform.transform.parent.localPosition = new Vector2(0 , -3.54f);
+				other.transform.parent.localPosition = new Vector2(0 , -3.54f);
 
 				other.transform.parent.GetComponent<dragscriptgenaric>().ShowNextTool();
 			}
@@ -141,7 +141,7 @@ public class SpaScene : MonoBehaviour {
 				
 				Destroy(other.transform.parent.GetComponent<dragscriptgenaric>());
 				other.transform.parent.GetComponent<SpriteRenderer>().color = Color.gray;
-				other.transform.transform.parent.localPosition = new Vector2(0 , -3.54f);
+				other.transform.parent.localPosition = new Vector2(0 , -3.54f);
 				
 				showStartParticle(Vector2.zero);
 				other.transform.parent.GetComponent<dragscriptgenaric>().ShowNextTool();
