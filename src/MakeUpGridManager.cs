@@ -145,8 +145,7 @@ public class MakeUpGridManager : MonoBehaviour {
         {
             GameObject eyeball = EyeBalls[i];
 
-            Vector3 newpos = point;
-            GameObject lens = Instantiate(Lensprefab, newpos, Quaternion.identity) as GameObject;
+            GameObject lens = Instantiate(Lensprefab, point, Quaternion.identity) as GameObject;
             lens.name = "lens";
             lens.AddComponent<CCScaleTo>().create(Vector3.one, 0.7f);
             lens.AddComponent<CCMoveTo>().create(eyeball.transform.position, 0.7f);
@@ -162,21 +161,20 @@ public class MakeUpGridManager : MonoBehaviour {
         {
             GameObject eyebrow = EyeBrows[i];
 
-            Vector3 newpos = point;
-            GameObject eyebrow_1 = Instantiate(Eyebrowprefab, newpos, Quaternion.identity) as GameObject;
-            eyebrow_1.name = "eyebrow";
+            GameObject neweyebrow = Instantiate(Eyebrowprefab, point, Quaternion.identity) as GameObject;
+            neweyebrow.name = "eyebrow";
             if (i == 1)
             {
                 // Starts already flipped so the scale tween never passes through zero width.
-                eyebrow_1.transform.localScale = new Vector2(-1.2f, 1f);
-                eyebrow_1.AddComponent<CCScaleTo>().create(new Vector3(-1.2f, 1f, 1f), 0.6f);
+                neweyebrow.transform.localScale = new Vector2(-1.2f, 1f);
+                neweyebrow.AddComponent<CCScaleTo>().create(new Vector3(-1.2f, 1f, 1f), 0.6f);
             }
             else
             {
-                eyebrow_1.AddComponent<CCScaleTo>().create(new Vector3(1.2f, 1f, 1f), 0.6f);
+                neweyebrow.AddComponent<CCScaleTo>().create(new Vector3(1.2f, 1f, 1f), 0.6f);
             }
-            eyebrow_1.AddComponent<CCMoveTo>().create(eyebrow.transform.position, 0.7f);
-            eyebrow_1.GetComponent<SpriteRenderer>().sprite = EyebrowsList[int.Parse(btnname) - 1];
+            neweyebrow.AddComponent<CCMoveTo>().create(eyebrow.transform.position, 0.7f);
+            neweyebrow.GetComponent<SpriteRenderer>().sprite = EyebrowsList[int.Parse(btnname) - 1];
             print(eyebrow.transform.position);
         }
     }
