@@ -47,7 +47,7 @@ public class DressupGridManager : MonoBehaviour {
         dress.AddComponent<CCMoveTo>().create(new Vector3(-1.71f, 0.02f, 0f), 0.7f);
         // Button "1" maps to dressesList[0]; a name that is not a number makes int.Parse throw,
         // and one beyond the list count is out of range.
-        dress.GetComponent<SpriteRenderer>().sprite = dressesList[int.Parse(btn.name) - 1]; ;
+        dress.GetComponent<SpriteRenderer>().sprite = dressesList[int.Parse(btn.name) - 1];
     }
     public void ShowHair()
     {

@@ -526,7 +526,7 @@ public class dragscriptgenaric : MonoBehaviour {
 		// 0.5 seconds.
 		CURENTOOL.AddComponent<CCMoveTo>().create(new Vector3(-7,0,0),0.5f,true);
 		NEXTTOOL.transform.position = new Vector2(7,0);
-		NEXTTOOL.AddComponent<CCMoveTo>().create(new Vector3(0,0,0),0.5f,true);
+		NEXTTOOL.AddComponent<CCMoveTo>().create(Vector3.zero,0.5f,true);
 		NEXTTOOL.SetActive (true);
 	}
 
